@@ -6,7 +6,7 @@ using System.Windows;
 
 namespace Altetro
 {
-    class CalendarEditingControl:DateEdit,IDataGridViewEditingControl
+    class CalendarEditingControl:DateTimeEdit,IDataGridViewEditingControl
     {
         //storage member
         private DataGridView dataGridView;
