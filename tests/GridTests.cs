@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Altetro;
 using Xunit;
@@ -102,8 +101,7 @@ public class GridTests
         g.ReadOnly = false;
         g.CurrentCell = g.Rows[0].Cells[0];
         g.BeginEdit(false);
-        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(g.EditingControl, new object[] { new KeyEventArgs(Keys.F5) });
+        ImageTests.Pozovi(g.EditingControl, "OnKeyDown", new KeyEventArgs(Keys.F5));
         Assert.Equal(Keys.F5, dobiveno);
         f.Close();
     }

@@ -14,7 +14,7 @@ public class ImageTests
         public void Pusti() { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); }
     }
 
-    static void Pozovi(Control c, string metoda, EventArgs e)
+    internal static void Pozovi(Control c, string metoda, EventArgs e)
     {
         typeof(Control).GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
     }
