@@ -143,5 +143,6 @@ public class GridTests
         Assert.Equal(new DateTime(2026, 3, 15).ToShortDateString(), ctl.GetEditingControlFormattedValue(DataGridViewDataErrorContexts.Formatting));
         ctl.EditingControlFormattedValue = "nije datum";
         Assert.True(Math.Abs((DateTime.Now - ((DateTimeEdit)ctl).Value).TotalMinutes) < 1);
+        Assert.Equal(DateTime.Today, ((DateTime)new DateCell().DefaultNewRowValue).Date);
     }
 }

@@ -38,7 +38,7 @@ namespace Altetro
             initialFormattedValue, dataGridViewCellStyle);
             CalendarEditingControl ctl =DataGridView.EditingControl as CalendarEditingControl;
 
-            if (this.Value==null) //default value for new row marker
+            if (this.Value==null || this.Value==DBNull.Value) //default value for new row marker
             { //set control specific default value
                 ctl.Value=(DateTime)this.DefaultNewRowValue;
             }
@@ -59,7 +59,7 @@ namespace Altetro
     
         public override object DefaultNewRowValue
         {
-            get{return null;}
+            get{return DateTime.Now;}
         }
     }
 }
