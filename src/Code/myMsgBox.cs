@@ -14,7 +14,7 @@ namespace Altetro
         private System.Windows.Forms.Label lblPoruka;
         private System.Windows.Forms.Button btnDa;
         private System.Windows.Forms.PictureBox picVrsta;
-        private System.Windows.Forms.Button picNe;
+        private System.Windows.Forms.Button btnNe;
         private string[] images;
         private string msg;
         private int vrsta;
@@ -42,7 +42,7 @@ namespace Altetro
             picVrsta = new System.Windows.Forms.PictureBox();
             lblPoruka = new System.Windows.Forms.Label();
             btnDa = new System.Windows.Forms.Button();
-            picNe = new System.Windows.Forms.Button();
+            btnNe = new System.Windows.Forms.Button();
             panel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(picVrsta)).BeginInit();
             SuspendLayout();
@@ -83,20 +83,20 @@ namespace Altetro
             btnDa.Text = a.c.뢃();
             btnDa.Visible = false;
 
-            picNe.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
-            picNe.DialogResult = System.Windows.Forms.DialogResult.No;
-            picNe.Location = new System.Drawing.Point(354, 90);
-            picNe.Name = a.c.뢽();
-            picNe.Size = new System.Drawing.Size(70, 25);
-            picNe.TabIndex = 2;
-            picNe.Text = a.c.뢽();
-            picNe.Visible = false;
+            btnNe.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+            btnNe.DialogResult = System.Windows.Forms.DialogResult.No;
+            btnNe.Location = new System.Drawing.Point(354, 90);
+            btnNe.Name = a.c.뢽();
+            btnNe.Size = new System.Drawing.Size(70, 25);
+            btnNe.TabIndex = 2;
+            btnNe.Text = a.c.뢽();
+            btnNe.Visible = false;
 
 			AutoScaleBaseSize = new System.Drawing.Size(7, 19);
             BackColor = System.Drawing.Color.Silver;
             ClientSize = new System.Drawing.Size(540, 125);
             ControlBox = false;
-            Controls.Add(this.picNe);
+            Controls.Add(this.btnNe);
             Controls.Add(this.btnDa);
             Controls.Add(panel);
             Font = new System.Drawing.Font(a.c.뢤(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
@@ -165,8 +165,8 @@ namespace Altetro
                       ClientSize = new Size(sirina, visina + 38);
                       btnDa.Left = sirina / 5;
                       btnDa.Visible = true;
-                      picNe.Left = (sirina * 4) / 5 - 70;
-                      picNe.Visible = true;
+                      btnNe.Left = (sirina * 4) / 5 - 70;
+                      btnNe.Visible = true;
 		            }
 		        }
             get { return vrsta; }
