@@ -132,12 +132,12 @@ namespace Altetro
                 string[] headerWidth=cName.Split(" ".ToCharArray());
                 string columnName=headerWidth[0];
                 int alignment=Convert.ToInt16(headerWidth[1]);
-                string dbColumnName=headerWidth[2].TrimStart(new char[]{});
+                string dbColumnName=headerWidth[2].TrimStart();
                 int width;
                 if(this.NewColNotation==true)
                 {
                     // modificiraj za nov zapis tabele 
-                    dbColumnName=headerWidth[0].TrimStart(new char[]{});
+                    dbColumnName=headerWidth[0].TrimStart();
                     alignment=Convert.ToInt16(headerWidth[1]);
                     width=Convert.ToInt16(headerWidth[2]);
                     columnName=headerWidth[3];
@@ -302,12 +302,10 @@ namespace Altetro
         }
         private void adjustOnly()
         {
-            double sizeRatio=(double)((this.Width-20)/(double)(gridWidth-20));
-            int i=0;
+            double sizeRatio=(this.Width-20)/(double)(gridWidth-20);
             foreach(DataGridViewColumn col in this.Columns)
             {
-                col.Width=(int)Convert.ToInt16(col.Width*sizeRatio);
-                i=i+=col.Width;
+                col.Width=Convert.ToInt16(col.Width*sizeRatio);
             }
         }
         public int AdjustWidth
@@ -367,7 +365,7 @@ namespace Altetro
                 string[] headerWidth = colArray[i].Split(" ".ToCharArray());
                 if (headerWidth.Length > 4)
                 {
-                    string boxName = "_sum" + headerWidth[2].TrimStart(new char[] { });
+                    string boxName = "_sum" + headerWidth[2].TrimStart();
                     if (addLabel)
                     {
                         addLabel = false;
@@ -406,7 +404,7 @@ namespace Altetro
                     string[] headerWidth = colArray[j].Split(" ".ToCharArray());
                     if (headerWidth.Length > 4)
                     {
-                        string valueName = headerWidth[2].TrimStart(new char[] { });
+                        string valueName = headerWidth[2].TrimStart();
                         string boxName = "_sum" + valueName;
                         double last = 0.00;
                         if (i > 0)
@@ -425,7 +423,7 @@ namespace Altetro
                 string[] headerWidth = colArray[i].Split(" ".ToCharArray());
                 foreach (Control ctl in Sumary.Controls)
                 {
-                    if (ctl.Name.ToUpper() == headerWidth[2].TrimStart(new char[] { }))
+                    if (ctl.Name.ToUpper() == headerWidth[2].TrimStart())
                     {
                         ctl.Left = width;
                         ctl.Width = colWidth;
